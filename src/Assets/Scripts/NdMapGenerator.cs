@@ -1,0 +1,328 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class NdMapGenerator : MonoBehaviour
+{
+    public GameObject mushroom1, mushroom2, mushroom3, stone1, stone2, stone3, stone4, grass1, grass2, grass3, grass4, smallgrass1, smallgrass2, smallgrass3, leaf1, leaf2;
+    public GameObject wall, verticalwall, player, barrel, barrel2, apple, egg1;
+    public static int[,] Decorations = new int[2005, 2005];
+    public static int Dec_Eq = 1000;
+    public int LastX, LastY;
+    GameObject Ist;
+    // Start is called before the first frame update
+    void Start()
+    {
+        WallGenerate();
+        EasterEggs();
+        BarrelGenerate();
+        StoneGenerate();
+        AppleGenerate();
+        MushroomGenerate();
+        GrassGenerate();
+        StartCoroutine(Regenerate());
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    void EasterEggs()
+    {
+        Debug.Log("EggsPlaced");
+        int i = Random.Range(-200, 200);
+        int j = Random.Range(-80, 80);
+        for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1 || (i < 150 && i > -150);
+            i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+        Instantiate(egg1, new Vector3(i, j, 10), transform.rotation);
+
+    }
+    void AppleGenerate()
+    {
+        Debug.Log("ApplesPlaced");
+
+        for (int s = 0; s <= 12; s++)
+        {
+            int i = Random.Range(-200, 200);
+            int j = Random.Range(-80, 80);
+            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+
+            Ist = (GameObject)Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
+                RotateObj(Ist);
+
+                Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+        }
+    }
+
+    void WallGenerate()
+    {
+        Debug.Log("WallsPlaced");
+
+        for (float i = -201; i < 201; i += 4.3f)
+        {
+            Instantiate(wall, new Vector3(i, 80.5f, 0.1f), transform.rotation);
+            Instantiate(wall, new Vector3(i, -82.5f, -0.5f), transform.rotation);
+        }
+
+        for (float j = -81; j < 81; j += 0.5f)
+        {
+            Instantiate(verticalwall, new Vector3(201, j, -0.5f), transform.rotation);
+            Instantiate(verticalwall, new Vector3(-202, j, -0.5f), transform.rotation);
+        }
+    }
+    void RotateObj(GameObject obj)
+    {
+        if (!MainButtons.LowQuality)
+        {
+            int random = Random.Range(1, 3);
+            Vector3 scale = obj.transform.localScale;
+
+            if (random == 1)
+            {
+                scale.x = -scale.x;
+            }
+
+            obj.transform.localScale = scale;
+        }
+    }
+    void BarrelGenerate()
+    {
+        Debug.Log("BarrelsPlaced");
+
+        for (int s = 0; s <= 70; s++)
+        {
+            int i = Random.Range(-200, 200);
+            int j = Random.Range(-80, 80);
+            int rand = Random.Range(1, 101);
+            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+
+            if (rand <= 10)
+            {
+                Ist = (GameObject)Instantiate(barrel2, new Vector3(i, j, -0.5f), transform.rotation);
+
+            }
+            else if (rand <= 100)
+            {
+                Ist = (GameObject)Instantiate(barrel, new Vector3(i, j, -0.5f), transform.rotation);
+            }
+            RotateObj(Ist);
+
+            Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+            Decorations[i + 1 + Dec_Eq, j + Dec_Eq] = 1;
+            Decorations[i - 1 + Dec_Eq, j + Dec_Eq] = 1;
+            Decorations[i + Dec_Eq, j - 1 + Dec_Eq] = 1;
+            Decorations[i + Dec_Eq, j + 1 + Dec_Eq] = 1;
+        }
+    }
+    IEnumerator Regenerate()
+    {
+        int i = Random.Range(-200, 200);
+        int j = Random.Range(-80, 80);
+        for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+        i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+
+
+
+        Ist = (GameObject)Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
+            RotateObj(Ist);
+
+
+        yield return new WaitForSeconds(Mathf.Max(10, 30 - Movement.LevelCounter / 5));
+        StartCoroutine(Regenerate());
+    }
+    void MushroomGenerate()
+    {
+        Debug.Log("ShroomsPlaced");
+
+        
+
+        int v = 210;
+        if (MainButtons.LowQuality)
+        {
+            v = v / 4;
+        }
+        for (int s = 0; s <= v; s++)
+        {
+
+            
+            int rand = Random.Range(1, 101);
+            int i = Random.Range(-200, 200);
+            int j = Random.Range(-80, 80);
+
+            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+
+            if (Random.Range(1, 40) <= 10)
+            {
+                int randomx = Random.Range(1, 2);
+                int randomy = Random.Range(1, 2);
+                int count = 10;
+                for (; Decorations[LastX + randomx + Dec_Eq, LastY + randomy + Dec_Eq] == 1;)
+                {
+                    randomx = Random.Range(1, 2);
+                    randomy = Random.Range(1, 2);
+                    count--;
+                    if (count == 0)
+                    {
+                        break;
+                    }
+                }
+                if (count != 0)
+                {
+                    if (rand <= 60)
+                    {
+                        Ist = (GameObject)Instantiate(mushroom1, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                    }
+                    else if (rand <= 90)
+                    {
+                        Ist = (GameObject)Instantiate(mushroom2, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                    }
+                    else if (rand <= 100)
+                    {
+                        Ist = (GameObject)Instantiate(mushroom3, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                    }
+
+
+                    RotateObj(Ist);
+
+                    Decorations[LastX + randomx + Dec_Eq, LastY + randomy + Dec_Eq] = 1;
+                }
+            }
+            else
+            {
+                if (rand <= 60)
+                {
+                    Ist = (GameObject)Instantiate(mushroom1, new Vector3(i, j, 10), transform.rotation);
+                }
+                else if (rand <= 90)
+                {
+                    Ist = (GameObject)Instantiate(mushroom2, new Vector3(i, j, 10), transform.rotation);
+                }
+                else if (rand <= 100)
+                {
+                    Ist = (GameObject)Instantiate(mushroom3, new Vector3(i, j, 10), transform.rotation);
+                }
+
+
+                RotateObj(Ist);
+                Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+            }
+            LastX = i;
+            LastY = j;
+        }
+    }
+
+    void StoneGenerate()
+    {
+        Debug.Log("StonesPlaced");
+
+        int v = 180;
+        if (MainButtons.LowQuality)
+        {
+            v = v / 4;
+        }
+        for (int s = 0; s <= v; s++)
+        {
+            int rand = Random.Range(1, 101);
+            int i = Random.Range(-200, 200);
+            int j = Random.Range(-80, 80);
+
+            
+            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+      
+            if (rand <= 30)
+            {
+                Ist = (GameObject)Instantiate(stone1, new Vector3(i, j, -0.5f), transform.rotation);
+            }
+            else if (rand <= 60)
+            {
+                Ist = (GameObject)Instantiate(stone2, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 90)
+            {
+                Ist = (GameObject)Instantiate(stone3, new Vector3(i, j, -0.5f), transform.rotation);
+            }
+            else if (rand <= 100)
+            {
+                Ist = (GameObject)Instantiate(stone4, new Vector3(i, j, -0.5f), transform.rotation);
+            }
+
+            Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+
+                if (rand > 30 && rand <= 60)
+                {
+                    Decorations[i + 1 + Dec_Eq, j + Dec_Eq] = 1;
+                    Decorations[i - 1 + Dec_Eq, j + Dec_Eq] = 1;
+                    Decorations[i + Dec_Eq, j - 1 + Dec_Eq] = 1;
+                    Decorations[i + Dec_Eq, j + 1 + Dec_Eq] = 1;
+                }
+            }
+
+        }
+    void GrassGenerate()
+    {
+        Debug.Log("GrassAndLeavesPlaced");
+
+        int v = 2200;
+        if (MainButtons.LowQuality)
+        {
+            v = v / 4;
+        }
+        for (int s = 0; s <= v; s++)
+        {
+            int rand = Random.Range(1, 101);
+            int i = Random.Range(-200, 200);
+            int j = Random.Range(-80, 80);
+
+
+            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
+
+            if (rand <= 14)
+            {
+                Ist = (GameObject)Instantiate(grass1, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 28)
+            {
+                Ist = (GameObject)Instantiate(grass2, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 42)
+            {
+                Ist = (GameObject)Instantiate(grass3, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 56)
+            {
+                Ist = (GameObject)Instantiate(grass4, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 70)
+            {
+                Ist = (GameObject)Instantiate(smallgrass1, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 84)
+            {
+                Ist = (GameObject)Instantiate(smallgrass2, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 98)
+            {
+                Ist = (GameObject)Instantiate(smallgrass3, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 99)
+            {
+                Ist = (GameObject)Instantiate(leaf1, new Vector3(i, j, 10), transform.rotation);
+            }
+            else if (rand <= 100)
+            {
+                Ist = (GameObject)Instantiate(leaf2, new Vector3(i, j, 10), transform.rotation);
+            }
+
+        RotateObj(Ist);
+        Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+
+        }
+
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ParticleManager : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
