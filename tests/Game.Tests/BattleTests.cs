@@ -26,6 +26,10 @@ public class BattleTests : GameTest
         Assert.Equal(cells.Count, cells.Distinct().Count());
         Play("wait 30");
         Assert.Equal(15, Clones("apple").Count);
+        // The next game starts on a clear map: no more cells taken than one game's decorations mark.
+        Play("click Button PauseGame", "click Button CloseGame");
+        StartBattle();
+        Assert.InRange(NdMapGenerator.Decorations.Cast<int>().Sum(), 2201, 2201 + 211 + 181 * 5 + 71 * 5 + 13);
     }
 
     [Fact]

@@ -20,7 +20,6 @@ public abstract class GameTest
         DayNightCycleManager.time = true;
         Movement.IsUpgrading = false;
         Movement.xpcount = 0f;
-        Array.Clear(NdMapGenerator.Decorations);
         Time.timeScale = 1f;
         Engine.quit = false;
         Host.Start();

@@ -13,6 +13,7 @@ public class NdMapGenerator : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        Decorations = new int[2005, 2005];
         WallGenerate();
         EasterEggs();
         BarrelGenerate();
