@@ -13,7 +13,7 @@ public class NdMapGenerator : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Decorations = new int[2005, 2005];
+        System.Array.Clear(Decorations, 0, Decorations.Length);
         WallGenerate();
         EasterEggs();
         BarrelGenerate();
