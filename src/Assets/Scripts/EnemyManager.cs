@@ -102,7 +102,7 @@ public class EnemyManager : MonoBehaviour
         int possible = enemies;
 
         for(int times = 15; times >= 0 && possible > 0; times--){
-            int HowMany = Random.Range((int)(enemies/15-1),(int)(enemies/15+2));
+            int HowMany = Random.Range(enemies/15-1,enemies/15+2);
             if(HowMany <= 0)HowMany = 1;
             for(int i = 1;i<=HowMany;i++){
                 Ist = Instantiate(EnemyType(), EnemyPos(), player.transform.rotation);

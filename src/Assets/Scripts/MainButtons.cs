@@ -52,7 +52,7 @@ public class MainButtons : MonoBehaviour
         Movement.maxhealth = 60f + difficulty*20;
         Movement.critmultiplier = 2f;
         Movement.critchance = 1f;
-        Movement.regen = 0.8f + (float)(difficulty/10f);
+        Movement.regen = 0.8f + difficulty/10f;
         Movement.defence = 0f;
         Movement.xprange = 1.5f;
         XpAI.xpspeed = 10f;

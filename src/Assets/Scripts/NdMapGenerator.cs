@@ -50,7 +50,7 @@ public class NdMapGenerator : MonoBehaviour
             for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
-            Ist = (GameObject)Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
+            Ist = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
                 RotateObj(Ist);
 
                 Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
@@ -102,12 +102,12 @@ public class NdMapGenerator : MonoBehaviour
 
             if (rand <= 10)
             {
-                Ist = (GameObject)Instantiate(barrel2, new Vector3(i, j, -0.5f), transform.rotation);
+                Ist = Instantiate(barrel2, new Vector3(i, j, -0.5f), transform.rotation);
 
             }
             else if (rand <= 100)
             {
-                Ist = (GameObject)Instantiate(barrel, new Vector3(i, j, -0.5f), transform.rotation);
+                Ist = Instantiate(barrel, new Vector3(i, j, -0.5f), transform.rotation);
             }
             RotateObj(Ist);
 
@@ -127,7 +127,7 @@ public class NdMapGenerator : MonoBehaviour
 
 
 
-        Ist = (GameObject)Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
+        Ist = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
             RotateObj(Ist);
 
 
@@ -175,15 +175,15 @@ public class NdMapGenerator : MonoBehaviour
                 {
                     if (rand <= 60)
                     {
-                        Ist = (GameObject)Instantiate(mushroom1, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                        Ist = Instantiate(mushroom1, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
                     }
                     else if (rand <= 90)
                     {
-                        Ist = (GameObject)Instantiate(mushroom2, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                        Ist = Instantiate(mushroom2, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
                     }
                     else if (rand <= 100)
                     {
-                        Ist = (GameObject)Instantiate(mushroom3, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                        Ist = Instantiate(mushroom3, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
                     }
 
 
@@ -196,15 +196,15 @@ public class NdMapGenerator : MonoBehaviour
             {
                 if (rand <= 60)
                 {
-                    Ist = (GameObject)Instantiate(mushroom1, new Vector3(i, j, 10), transform.rotation);
+                    Ist = Instantiate(mushroom1, new Vector3(i, j, 10), transform.rotation);
                 }
                 else if (rand <= 90)
                 {
-                    Ist = (GameObject)Instantiate(mushroom2, new Vector3(i, j, 10), transform.rotation);
+                    Ist = Instantiate(mushroom2, new Vector3(i, j, 10), transform.rotation);
                 }
                 else if (rand <= 100)
                 {
-                    Ist = (GameObject)Instantiate(mushroom3, new Vector3(i, j, 10), transform.rotation);
+                    Ist = Instantiate(mushroom3, new Vector3(i, j, 10), transform.rotation);
                 }
 
 
@@ -237,19 +237,19 @@ public class NdMapGenerator : MonoBehaviour
       
             if (rand <= 30)
             {
-                Ist = (GameObject)Instantiate(stone1, new Vector3(i, j, -0.5f), transform.rotation);
+                Ist = Instantiate(stone1, new Vector3(i, j, -0.5f), transform.rotation);
             }
             else if (rand <= 60)
             {
-                Ist = (GameObject)Instantiate(stone2, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(stone2, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 90)
             {
-                Ist = (GameObject)Instantiate(stone3, new Vector3(i, j, -0.5f), transform.rotation);
+                Ist = Instantiate(stone3, new Vector3(i, j, -0.5f), transform.rotation);
             }
             else if (rand <= 100)
             {
-                Ist = (GameObject)Instantiate(stone4, new Vector3(i, j, -0.5f), transform.rotation);
+                Ist = Instantiate(stone4, new Vector3(i, j, -0.5f), transform.rotation);
             }
 
             Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
@@ -285,39 +285,39 @@ public class NdMapGenerator : MonoBehaviour
 
             if (rand <= 14)
             {
-                Ist = (GameObject)Instantiate(grass1, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(grass1, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 28)
             {
-                Ist = (GameObject)Instantiate(grass2, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(grass2, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 42)
             {
-                Ist = (GameObject)Instantiate(grass3, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(grass3, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 56)
             {
-                Ist = (GameObject)Instantiate(grass4, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(grass4, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 70)
             {
-                Ist = (GameObject)Instantiate(smallgrass1, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(smallgrass1, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 84)
             {
-                Ist = (GameObject)Instantiate(smallgrass2, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(smallgrass2, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 98)
             {
-                Ist = (GameObject)Instantiate(smallgrass3, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(smallgrass3, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 99)
             {
-                Ist = (GameObject)Instantiate(leaf1, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(leaf1, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 100)
             {
-                Ist = (GameObject)Instantiate(leaf2, new Vector3(i, j, 10), transform.rotation);
+                Ist = Instantiate(leaf2, new Vector3(i, j, 10), transform.rotation);
             }
 
         RotateObj(Ist);

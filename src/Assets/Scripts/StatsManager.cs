@@ -32,14 +32,14 @@ public class StatsManager : MonoBehaviour,IPointerEnterHandler,IPointerExitHandl
         if(mode){
             if(this.transform.position.x < x2){
             Vector3 newPosition = this.transform.position;
-            newPosition.x += 6*(float)(Screen.width/2560f);
+            newPosition.x += 6*(Screen.width/2560f);
             this.transform.position = newPosition;
             }
             
         }
         else if(!mode && this.transform.position.x > x1){
             Vector3 newPosition = this.transform.position;
-            newPosition.x -= 6*(float)(Screen.width/2560f);
+            newPosition.x -= 6*(Screen.width/2560f);
             this.transform.position = newPosition;
         }
     }
