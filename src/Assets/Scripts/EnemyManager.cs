@@ -30,51 +30,51 @@ public class EnemyManager : MonoBehaviour
 
     public IEnumerator DisplayWave(){
         yield return new WaitForSeconds(2f);
-        Color VictimColor = wavedisplay.faceColor;
-        VictimColor.a = 0;
-        wavedisplay.faceColor = VictimColor;
+        Color displayColor = wavedisplay.faceColor;
+        displayColor.a = 0;
+        wavedisplay.faceColor = displayColor;
             wavedisplay.SetText("You have " + wavetimes.ToString() + " seconds. Prepare!");
         for(int i = 0; i< 11; i++){
 
-            while(VictimColor.a < 1){
-                VictimColor.a += 0.01f;
-                wavedisplay.faceColor = VictimColor;
+            while(displayColor.a < 1){
+                displayColor.a += 0.01f;
+                wavedisplay.faceColor = displayColor;
                 yield return new WaitForSeconds(0.008f);
             }
 
-            while(VictimColor.a > 0.25f){
-                VictimColor.a -= 0.01f;
-                wavedisplay.faceColor = VictimColor;
+            while(displayColor.a > 0.25f){
+                displayColor.a -= 0.01f;
+                wavedisplay.faceColor = displayColor;
                 yield return new WaitForSeconds(0.008f);
             }
         }
-        while(VictimColor.a > 0){
-            VictimColor.a -= 0.01f;
-            wavedisplay.faceColor = VictimColor;
+        while(displayColor.a > 0){
+            displayColor.a -= 0.01f;
+            wavedisplay.faceColor = displayColor;
             yield return new WaitForSeconds(0.008f);
         }
-        VictimColor.a = 0;
-        wavedisplay.faceColor = VictimColor;
+        displayColor.a = 0;
+        wavedisplay.faceColor = displayColor;
     }
 
     public IEnumerator FlickWaves(){
-        Color VictimColor = wavedisplay.faceColor;
+        Color displayColor = wavedisplay.faceColor;
         for(int i = 0; i< 6; i++){
-            while(VictimColor.a < 1){
-                VictimColor.a += 0.01f;
-                wavedisplay.faceColor = VictimColor;
+            while(displayColor.a < 1){
+                displayColor.a += 0.01f;
+                wavedisplay.faceColor = displayColor;
                 yield return new WaitForSeconds(0.008f);
             }
 
-            while(VictimColor.a > 0.25f){
-                VictimColor.a -= 0.01f;
-                wavedisplay.faceColor = VictimColor;
+            while(displayColor.a > 0.25f){
+                displayColor.a -= 0.01f;
+                wavedisplay.faceColor = displayColor;
                 yield return new WaitForSeconds(0.008f);
             }
         }
-        while(VictimColor.a > 0){
-            VictimColor.a -= 0.01f;
-            wavedisplay.faceColor = VictimColor;
+        while(displayColor.a > 0){
+            displayColor.a -= 0.01f;
+            wavedisplay.faceColor = displayColor;
             yield return new WaitForSeconds(0.008f);
         }
     }
@@ -87,13 +87,13 @@ public class EnemyManager : MonoBehaviour
             StartCoroutine(FlickWaves());
             DidTutorialEnd = true;
             addtime += wavetimes;
-            StartCoroutine(Wave1());
+            StartCoroutine(SpawnWave());
         }
     }
     
-    IEnumerator Wave1(){
+    IEnumerator SpawnWave(){
         waves++;
-        GameObject Ist = null;
+        GameObject enemy = null;
         int rn = Random.Range(1,11);
         if(rn >= 7)enemies++;
         else if(rn >= 4)enemies +=2;
@@ -105,10 +105,10 @@ public class EnemyManager : MonoBehaviour
             int HowMany = Random.Range(enemies/15-1,enemies/15+2);
             if(HowMany <= 0)HowMany = 1;
             for(int i = 1;i<=HowMany;i++){
-                Ist = Instantiate(EnemyType(), EnemyPos(), player.transform.rotation);
-                Ist.SetActive(true);
+                enemy = Instantiate(EnemyType(), EnemyPos(), player.transform.rotation);
+                enemy.SetActive(true);
             }
-            Ist.SetActive(true);
+            enemy.SetActive(true);
             possible -= HowMany;
             yield return new WaitForSeconds(1.0f);
         }
@@ -118,8 +118,8 @@ public class EnemyManager : MonoBehaviour
         for(int i = 1; i < Mathf.Min(60,possible+waves+final); i++){
             if(i%5==0)
             yield return new WaitForSeconds(0.05f);
-            Ist = Instantiate(EnemyType(), EnemyPos(), player.transform.rotation);
-            Ist.SetActive(true);
+            enemy = Instantiate(EnemyType(), EnemyPos(), player.transform.rotation);
+            enemy.SetActive(true);
         }
     }
 
@@ -137,11 +137,11 @@ public class EnemyManager : MonoBehaviour
     }
 
     private GameObject EnemyType(){
-        float tofucharge = 100 - waves*2;
-        float broccoliCharge = 2*waves;
+        float tofuChance = 100 - waves*2;
+        float broccoliChance = 2*waves;
         if(EnemyChances.Count>0)EnemyChances.Clear();
-        EnemyChances.Add(System.Tuple.Create(tofucharge, tofu));
-        EnemyChances.Add(System.Tuple.Create(broccoliCharge, broccoli));
+        EnemyChances.Add(System.Tuple.Create(tofuChance, tofu));
+        EnemyChances.Add(System.Tuple.Create(broccoliChance, broccoli));
         EnemyChances.Sort((first, second) => first.Item1.CompareTo(second.Item1));
         float random = Random.Range(1,101);
 
