@@ -103,12 +103,12 @@ public class BattleTests : GameTest
         EnemyManager.waves = 8;
         Play("wait 30");
         Assert.True(Find("sun").transform.position.x < 0);
-        Assert.False(DayNightCycleManager.time);
+        Assert.False(DayNightCycleManager.IsDay);
         Play("wait 34");
         Assert.Equal((0f, 0.1f), (sun.intensity, map.intensity));
         EnemyManager.waves = 18;
         Play("wait 60");
-        Assert.True(DayNightCycleManager.time);
+        Assert.True(DayNightCycleManager.IsDay);
         Assert.Equal((0.5f, 0.6f), (sun.intensity, map.intensity));
     }
 

@@ -17,7 +17,7 @@ public abstract class GameTest
         MainButtons.LowQuality = false;
         MainButtons.speed = 3f;
         EnemyManager.wavetimes = 30;
-        DayNightCycleManager.time = true;
+        DayNightCycleManager.IsDay = true;
         Movement.IsUpgrading = false;
         Movement.xpcount = 0f;
         Time.timeScale = 1f;

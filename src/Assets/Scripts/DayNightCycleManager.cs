@@ -5,7 +5,7 @@ using UnityEngine.Rendering.Universal;
 
 public class DayNightCycleManager : MonoBehaviour
 {
-    public static bool time = true;
+    public static bool IsDay = true;
     public Light2D Sun;
     public Light2D map;
     public GameObject sun;
@@ -53,16 +53,16 @@ public class DayNightCycleManager : MonoBehaviour
     }
 
     public IEnumerator ChangeTime(){
-        if(time){
-            time = false;
+        if(IsDay){
+            IsDay = false;
             for(int i = 0; i < 50000/EnemyManager.wavetimes;i++){
                 Sun.intensity -= 0.00001f*EnemyManager.wavetimes;
                 map.intensity -= 0.00001f*EnemyManager.wavetimes;
                 yield return new WaitForSeconds(EnemyManager.wavetimes*EnemyManager.wavetimes/50000f);
             }Sun.intensity = 0f;
             map.intensity = 0.1f;
-        } else if(!time){
-            time = true;
+        } else if(!IsDay){
+            IsDay = true;
             for(int i = 0; i < 50000/EnemyManager.wavetimes;i++){
                 Sun.intensity += 0.00001f*EnemyManager.wavetimes;
                 map.intensity += 0.00001f*EnemyManager.wavetimes;

@@ -114,7 +114,7 @@ public class EnemyManager : MonoBehaviour
         }
         yield return new WaitForSeconds(2f);
         int final = Random.Range(3,5);
-        if(DayNightCycleManager.time==false)final*=2;
+        if(DayNightCycleManager.IsDay==false)final*=2;
         for(int i = 1; i < Mathf.Min(60,possible+waves+final); i++){
             if(i%5==0)
             yield return new WaitForSeconds(0.05f);
