@@ -5,11 +5,11 @@ public class StatsManager : MonoBehaviour,IPointerEnterHandler,IPointerExitHandl
 {
     public bool mode;
 
-    float x1,x2;
+    float startX,endX;
     void Start()
     {
-        x1 = this.transform.position.x;
-        x2 = this.transform.position.x + 280*Screen.width/2560;
+        startX = this.transform.position.x;
+        endX = this.transform.position.x + 280*Screen.width/2560;
         
     }
 
@@ -25,19 +25,19 @@ public class StatsManager : MonoBehaviour,IPointerEnterHandler,IPointerExitHandl
 
     void Update()
     {
-        Dash();
+        Slide();
     }
 
-    void Dash(){
+    void Slide(){
         if(mode){
-            if(this.transform.position.x < x2){
+            if(this.transform.position.x < endX){
             Vector3 newPosition = this.transform.position;
             newPosition.x += 6*(Screen.width/2560f);
             this.transform.position = newPosition;
             }
             
         }
-        else if(!mode && this.transform.position.x > x1){
+        else if(!mode && this.transform.position.x > startX){
             Vector3 newPosition = this.transform.position;
             newPosition.x -= 6*(Screen.width/2560f);
             this.transform.position = newPosition;
