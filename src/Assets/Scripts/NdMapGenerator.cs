@@ -9,7 +9,7 @@ public class NdMapGenerator : MonoBehaviour
     public static int[,] Decorations = new int[2005, 2005];
     public static int Dec_Eq = 1000;
     public int LastX, LastY;
-    GameObject Ist;
+    GameObject decoration;
     // Start is called before the first frame update
     void Start()
     {
@@ -50,8 +50,8 @@ public class NdMapGenerator : MonoBehaviour
             for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
-            Ist = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
-                RotateObj(Ist);
+            decoration = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
+                FlipObj(decoration);
 
                 Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
         }
@@ -73,7 +73,7 @@ public class NdMapGenerator : MonoBehaviour
             Instantiate(verticalwall, new Vector3(-202, j, -0.5f), transform.rotation);
         }
     }
-    void RotateObj(GameObject obj)
+    void FlipObj(GameObject obj)
     {
         if (!MainButtons.LowQuality)
         {
@@ -102,14 +102,14 @@ public class NdMapGenerator : MonoBehaviour
 
             if (rand <= 10)
             {
-                Ist = Instantiate(barrel2, new Vector3(i, j, -0.5f), transform.rotation);
+                decoration = Instantiate(barrel2, new Vector3(i, j, -0.5f), transform.rotation);
 
             }
             else if (rand <= 100)
             {
-                Ist = Instantiate(barrel, new Vector3(i, j, -0.5f), transform.rotation);
+                decoration = Instantiate(barrel, new Vector3(i, j, -0.5f), transform.rotation);
             }
-            RotateObj(Ist);
+            FlipObj(decoration);
 
             Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
             Decorations[i + 1 + Dec_Eq, j + Dec_Eq] = 1;
@@ -127,8 +127,8 @@ public class NdMapGenerator : MonoBehaviour
 
 
 
-        Ist = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
-            RotateObj(Ist);
+        decoration = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
+            FlipObj(decoration);
 
 
         yield return new WaitForSeconds(Mathf.Max(10, 30 - Movement.LevelCounter / 5));
@@ -175,19 +175,19 @@ public class NdMapGenerator : MonoBehaviour
                 {
                     if (rand <= 60)
                     {
-                        Ist = Instantiate(mushroom1, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                        decoration = Instantiate(mushroom1, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
                     }
                     else if (rand <= 90)
                     {
-                        Ist = Instantiate(mushroom2, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                        decoration = Instantiate(mushroom2, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
                     }
                     else if (rand <= 100)
                     {
-                        Ist = Instantiate(mushroom3, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
+                        decoration = Instantiate(mushroom3, new Vector3(LastX + randomx, LastY + randomy, 10), transform.rotation);
                     }
 
 
-                    RotateObj(Ist);
+                    FlipObj(decoration);
 
                     Decorations[LastX + randomx + Dec_Eq, LastY + randomy + Dec_Eq] = 1;
                 }
@@ -196,19 +196,19 @@ public class NdMapGenerator : MonoBehaviour
             {
                 if (rand <= 60)
                 {
-                    Ist = Instantiate(mushroom1, new Vector3(i, j, 10), transform.rotation);
+                    decoration = Instantiate(mushroom1, new Vector3(i, j, 10), transform.rotation);
                 }
                 else if (rand <= 90)
                 {
-                    Ist = Instantiate(mushroom2, new Vector3(i, j, 10), transform.rotation);
+                    decoration = Instantiate(mushroom2, new Vector3(i, j, 10), transform.rotation);
                 }
                 else if (rand <= 100)
                 {
-                    Ist = Instantiate(mushroom3, new Vector3(i, j, 10), transform.rotation);
+                    decoration = Instantiate(mushroom3, new Vector3(i, j, 10), transform.rotation);
                 }
 
 
-                RotateObj(Ist);
+                FlipObj(decoration);
                 Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
             }
             LastX = i;
@@ -237,19 +237,19 @@ public class NdMapGenerator : MonoBehaviour
       
             if (rand <= 30)
             {
-                Ist = Instantiate(stone1, new Vector3(i, j, -0.5f), transform.rotation);
+                decoration = Instantiate(stone1, new Vector3(i, j, -0.5f), transform.rotation);
             }
             else if (rand <= 60)
             {
-                Ist = Instantiate(stone2, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(stone2, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 90)
             {
-                Ist = Instantiate(stone3, new Vector3(i, j, -0.5f), transform.rotation);
+                decoration = Instantiate(stone3, new Vector3(i, j, -0.5f), transform.rotation);
             }
             else if (rand <= 100)
             {
-                Ist = Instantiate(stone4, new Vector3(i, j, -0.5f), transform.rotation);
+                decoration = Instantiate(stone4, new Vector3(i, j, -0.5f), transform.rotation);
             }
 
             Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
@@ -285,42 +285,42 @@ public class NdMapGenerator : MonoBehaviour
 
             if (rand <= 14)
             {
-                Ist = Instantiate(grass1, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(grass1, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 28)
             {
-                Ist = Instantiate(grass2, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(grass2, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 42)
             {
-                Ist = Instantiate(grass3, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(grass3, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 56)
             {
-                Ist = Instantiate(grass4, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(grass4, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 70)
             {
-                Ist = Instantiate(smallgrass1, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(smallgrass1, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 84)
             {
-                Ist = Instantiate(smallgrass2, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(smallgrass2, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 98)
             {
-                Ist = Instantiate(smallgrass3, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(smallgrass3, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 99)
             {
-                Ist = Instantiate(leaf1, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(leaf1, new Vector3(i, j, 10), transform.rotation);
             }
             else if (rand <= 100)
             {
-                Ist = Instantiate(leaf2, new Vector3(i, j, 10), transform.rotation);
+                decoration = Instantiate(leaf2, new Vector3(i, j, 10), transform.rotation);
             }
 
-        RotateObj(Ist);
+        FlipObj(decoration);
         Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
 
         }
