@@ -7,7 +7,7 @@ public class NdMapGenerator : MonoBehaviour
     public GameObject mushroom1, mushroom2, mushroom3, stone1, stone2, stone3, stone4, grass1, grass2, grass3, grass4, smallgrass1, smallgrass2, smallgrass3, leaf1, leaf2;
     public GameObject wall, verticalwall, player, barrel, barrel2, apple, egg1;
     public static int[,] Decorations = new int[2005, 2005];
-    public static int Dec_Eq = 1000;
+    public static int Offset = 1000;
     public int LastX, LastY;
     GameObject decoration;
     // Start is called before the first frame update
@@ -34,7 +34,7 @@ public class NdMapGenerator : MonoBehaviour
         Debug.Log("EggsPlaced");
         int i = Random.Range(-200, 200);
         int j = Random.Range(-80, 80);
-        for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1 || (i < 150 && i > -150);
+        for (; Decorations[i + Offset, j + Offset] == 1 || (i < 150 && i > -150);
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
         Instantiate(egg1, new Vector3(i, j, 10), transform.rotation);
 
@@ -47,13 +47,13 @@ public class NdMapGenerator : MonoBehaviour
         {
             int i = Random.Range(-200, 200);
             int j = Random.Range(-80, 80);
-            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            for (; Decorations[i + Offset, j + Offset] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
             decoration = Instantiate(apple, new Vector3(i, j, -0.5f), transform.rotation);
                 FlipObj(decoration);
 
-                Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+                Decorations[i + Offset, j + Offset] = 1;
         }
     }
 
@@ -97,7 +97,7 @@ public class NdMapGenerator : MonoBehaviour
             int i = Random.Range(-200, 200);
             int j = Random.Range(-80, 80);
             int rand = Random.Range(1, 101);
-            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            for (; Decorations[i + Offset, j + Offset] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
             if (rand <= 10)
@@ -111,18 +111,18 @@ public class NdMapGenerator : MonoBehaviour
             }
             FlipObj(decoration);
 
-            Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
-            Decorations[i + 1 + Dec_Eq, j + Dec_Eq] = 1;
-            Decorations[i - 1 + Dec_Eq, j + Dec_Eq] = 1;
-            Decorations[i + Dec_Eq, j - 1 + Dec_Eq] = 1;
-            Decorations[i + Dec_Eq, j + 1 + Dec_Eq] = 1;
+            Decorations[i + Offset, j + Offset] = 1;
+            Decorations[i + 1 + Offset, j + Offset] = 1;
+            Decorations[i - 1 + Offset, j + Offset] = 1;
+            Decorations[i + Offset, j - 1 + Offset] = 1;
+            Decorations[i + Offset, j + 1 + Offset] = 1;
         }
     }
     IEnumerator Regenerate()
     {
         int i = Random.Range(-200, 200);
         int j = Random.Range(-80, 80);
-        for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+        for (; Decorations[i + Offset, j + Offset] == 1;
         i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
 
@@ -153,7 +153,7 @@ public class NdMapGenerator : MonoBehaviour
             int i = Random.Range(-200, 200);
             int j = Random.Range(-80, 80);
 
-            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            for (; Decorations[i + Offset, j + Offset] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
             if (Random.Range(1, 40) <= 10)
@@ -161,7 +161,7 @@ public class NdMapGenerator : MonoBehaviour
                 int randomx = Random.Range(1, 2);
                 int randomy = Random.Range(1, 2);
                 int count = 10;
-                for (; Decorations[LastX + randomx + Dec_Eq, LastY + randomy + Dec_Eq] == 1;)
+                for (; Decorations[LastX + randomx + Offset, LastY + randomy + Offset] == 1;)
                 {
                     randomx = Random.Range(1, 2);
                     randomy = Random.Range(1, 2);
@@ -189,7 +189,7 @@ public class NdMapGenerator : MonoBehaviour
 
                     FlipObj(decoration);
 
-                    Decorations[LastX + randomx + Dec_Eq, LastY + randomy + Dec_Eq] = 1;
+                    Decorations[LastX + randomx + Offset, LastY + randomy + Offset] = 1;
                 }
             }
             else
@@ -209,7 +209,7 @@ public class NdMapGenerator : MonoBehaviour
 
 
                 FlipObj(decoration);
-                Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+                Decorations[i + Offset, j + Offset] = 1;
             }
             LastX = i;
             LastY = j;
@@ -232,7 +232,7 @@ public class NdMapGenerator : MonoBehaviour
             int j = Random.Range(-80, 80);
 
             
-            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            for (; Decorations[i + Offset, j + Offset] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
       
             if (rand <= 30)
@@ -252,14 +252,14 @@ public class NdMapGenerator : MonoBehaviour
                 decoration = Instantiate(stone4, new Vector3(i, j, -0.5f), transform.rotation);
             }
 
-            Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+            Decorations[i + Offset, j + Offset] = 1;
 
                 if (rand > 30 && rand <= 60)
                 {
-                    Decorations[i + 1 + Dec_Eq, j + Dec_Eq] = 1;
-                    Decorations[i - 1 + Dec_Eq, j + Dec_Eq] = 1;
-                    Decorations[i + Dec_Eq, j - 1 + Dec_Eq] = 1;
-                    Decorations[i + Dec_Eq, j + 1 + Dec_Eq] = 1;
+                    Decorations[i + 1 + Offset, j + Offset] = 1;
+                    Decorations[i - 1 + Offset, j + Offset] = 1;
+                    Decorations[i + Offset, j - 1 + Offset] = 1;
+                    Decorations[i + Offset, j + 1 + Offset] = 1;
                 }
             }
 
@@ -280,7 +280,7 @@ public class NdMapGenerator : MonoBehaviour
             int j = Random.Range(-80, 80);
 
 
-            for (; Decorations[i + Dec_Eq, j + Dec_Eq] == 1;
+            for (; Decorations[i + Offset, j + Offset] == 1;
             i = Random.Range(-200, 200), j = Random.Range(-80, 80)) { }
 
             if (rand <= 14)
@@ -321,7 +321,7 @@ public class NdMapGenerator : MonoBehaviour
             }
 
         FlipObj(decoration);
-        Decorations[i + Dec_Eq, j + Dec_Eq] = 1;
+        Decorations[i + Offset, j + Offset] = 1;
 
         }
 
